@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Events_controller : MonoBehaviour
+{
+	public void Update()
+	{
+	
+	}
+}

@@ -1,0 +1,99 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using System.Reflection;
+using UnityEngine;
+using Boo.Lang;
+
+[System.Serializable]
+public class GrabIt : MonoBehaviour
+{
+	public string GrabItName;
+
+	public GameObject P1_Right_Hand;
+
+	public GameObject p1;
+
+	public GameObject p1_camera;
+
+	public GameObject original_padre;
+
+	private int loagarro;
+
+	public GrabIt()
+	{
+		GrabItName = string.Empty;
+	}
+
+	public virtual void Update()
+	{
+		int num = loagarro;
+		if (num == 0)
+		{
+		}
+		else if (num == 1)
+		{
+			rigidbody.useGravity = false;
+			transform.collider.isTrigger = true;
+			rigidbody.isKinematic = true;
+			transform.parent = P1_Right_Hand.transform;
+			transform.localPosition = Vector3.zero;
+			transform.localRotation = Quaternion.identity;
+			transform.Rotate(-20f, 270f, 126f);
+			loagarro = 2;
+		}
+		else if (num == 2)
+		{
+			if (Input.GetMouseButtonDown(1))
+			{
+				rigidbody.useGravity = true;
+				transform.collider.isTrigger = false;
+				rigidbody.isKinematic = false;
+				transform.parent = original_padre.transform;
+				RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "equiped", false);
+				transform.position = new Vector3(p1_camera.transform.position.x, p1_camera.transform.position.y, p1_camera.transform.position.z);
+				RuntimeServices.SetProperty(typeof(MASTER), "equipedWeapon", false);
+				loagarro = 0;
+			}
+			if (Input.GetMouseButtonDown(0))
+			{
+				RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega", true);
+			}
+		}
+		if (!transform.collider.isTrigger && !(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).PlayerAnim.animation["Hammer_Hit"].time < 0.8f))
+		{
+			transform.collider.isTrigger = true;
+		}
+	}
+
+	public virtual void OnMouseDown()
+	{
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(MASTER), "equipedWeapon"), false) && Input.GetMouseButtonDown(0) && loagarro != 2 && !((double)Vector3.Distance(p1.transform.position, transform.position) > 5.0))
+		{
+			loagarro = 1;
+			RuntimeServices.SetProperty(typeof(MASTER), "equipedWeapon", true);
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag != "Player")
+		{
+			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega"), true))
+			{
+				audio.Play();
+			}
+			p1.transform.animation["Hammer_Hit"].speed = -1f;
+			RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega", false);
+		}
+		if (other.gameObject.name == "Cube")
+		{
+			audio.Play();
+			transform.collider.isTrigger = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
