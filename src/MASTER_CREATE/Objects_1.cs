@@ -108,7 +108,7 @@ public partial class Objects_1 : MonoBehaviour
 		object obj = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[slotN];
 		GUI.skin = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).gskin;
 		GUI.depth = 4;
-		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && grabbed == true)
+		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && (grabbed == true || combine_text == true))
 		{
 			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith)
 			{

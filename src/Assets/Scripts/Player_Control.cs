@@ -37,6 +37,10 @@ public class Player_Control : UnityEngine.MonoBehaviour
     
     public IsItRaining the_Rain;
     
+    public bool pega;
+    
+    public bool equiped;
+    
     public Player_Control() {
         this.Event_use = "";
         this.sube = true;
@@ -44,7 +48,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
     
     public virtual void Awake() {
         this.motor = ((CharacterMotor)(this.transform.parent.GetComponent("CharacterMotor")));
-        this.audio3.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "TodoMusica", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
+        this.audio3.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "musicas", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
         this.audio3.Play();
     }
     
@@ -179,7 +183,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
         }
         this.transform.position = new UnityEngine.Vector3(this.PlayerHead.transform.position.x, this.PlayerHead.transform.position.y, this.PlayerHead.transform.position.z);
         if (((((UnityEngine.Input.GetKeyDown("w") || UnityEngine.Input.GetKeyDown("s")) || UnityEngine.Input.GetKeyDown("a")) || UnityEngine.Input.GetKeyDown("d")))) {
-            this.audio1.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoSonido"), "TodoSonido", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
+            this.audio1.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoSonido"), "sonidos", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
             this.audio1.loop = true;
             this.audio1.Play();
         }
@@ -189,7 +193,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
                 this.audio1.Stop();
             }
         }
-        if ((this.musicaActive == false) && (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.audio3.clip, Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "TodoMusica", new object[] { 0 })))) {
+        if ((this.musicaActive == false) && (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.audio3.clip, Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "musicas", new object[] { 0 })))) {
             this.StartCoroutine_Auto(this.musica());
             this.musicaActive = true;
         }
@@ -288,7 +292,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
     
     public virtual System.Collections.IEnumerator musica() {
         yield return new UnityEngine.WaitForSeconds(this.audio3.clip.length);
-        this.audio3.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "TodoMusica", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
+        this.audio3.clip = ((UnityEngine.AudioClip)(Boo.Lang.Runtime.RuntimeServices.Coerce(Boo.Lang.Runtime.RuntimeServices.GetSlice(this.GetComponent("TodoMusica"), "musicas", new object[] { 0 }), typeof(UnityEngine.AudioClip))));
         this.audio3.loop = true;
         this.audio3.Play();
     }

@@ -10,7 +10,7 @@ public partial class SaveIt_cont : UnityEngine.MonoBehaviour
 
 	public static bool SaveAllFuck;
 	public static bool LoadAllFuck;
-	public d[] PuzzleObjectState = new d[]{};
+	public Puzzle_Check[] PuzzleObjectState = new Puzzle_Check[]{};
 	public puzzle[] PuzzleCounter = new puzzle[]{};
 	public Fear[] FearEventsDone = new Fear[]{};
 	int NumeroEvento = 0;
@@ -114,7 +114,7 @@ public partial class SaveIt_cont : UnityEngine.MonoBehaviour
 		//PUZLES
 		sw = new StreamWriter(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "004" + ".txt");
 		for (int i = 0; i < PuzzleObjectState.Length; i = i + 1)
-			sw.WriteLine(((d)PuzzleObjectState[i].GetComponent(typeof(d))).correcto);
+			sw.WriteLine(((Puzzle_Check)PuzzleObjectState[i].GetComponent(typeof(Puzzle_Check))).correcto);
 		sw.Close();
 		sw = new StreamWriter(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "004b" + ".txt");
 		if (PuzzleCounter[0] != null)

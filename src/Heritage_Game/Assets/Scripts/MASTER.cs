@@ -27,6 +27,7 @@ public class MASTER : MonoBehaviour
 	
 	static public bool ISraining = false;
 	static public bool LucesOFF = false;
+	static public bool equipedWeapon = false;
 	
 		static public UnityScript.Lang.Array notes = new UnityScript.Lang.Array();
 		

@@ -11,7 +11,7 @@ public class thundersound_random : MonoBehaviour {
 	
 	public virtual void  Start () {
 		
-		elscript = ((TodoSonido)GetComponent(typeof(TodoSonido))).bn[0];
+		elscript = ((TodoSonido)GetComponent(typeof(TodoSonido))).sonidos[0];
 		audio.clip = elscript;
 		
 	}

@@ -15,7 +15,7 @@ public class brickwall_sound : MonoBehaviour
 		}
 		if (counter == 1)
 		{
-			audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(RuntimeServices.GetSlice(GetComponent("TodoSonido"), "TodoSonido", new object[] { 0 }), typeof(AudioClip)));
+			audio.PlayOneShot((AudioClip)RuntimeServices.Coerce(RuntimeServices.GetSlice(GetComponent("TodoSonido"), "sonidos", new object[] { 0 }), typeof(AudioClip)));
 			counter = 2;
 		}
 	}

@@ -23,6 +23,7 @@ public class Swapcamera : MonoBehaviour
 			{
 				puzObj[i].SetActiveRecursively(false);
 			}
+			mainCam.enabled = true;
 			enabled = false;
 		}
 	}
