@@ -2,6 +2,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Collections.Generic;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -9,16 +11,14 @@ using UnityEngine;
 public static class Play
 {
 	public static string Saves;
+	static Dictionary<FieldInfo, object> start;
 
 	// Starts at a level, runs the console's commands (one per line) and returns all that was printed.
 	public static string Run(string level, string commands)
 	{
-		foreach (Type t in typeof(MASTER).Assembly.GetTypes())
-		{
-			foreach (var f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			t.TypeInitializer?.Invoke(null, null);
-		}
+		start ??= typeof(MASTER).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly && !f.Name.Contains('<')).ToDictionary(f => f, f => f.GetValue(null));
+		foreach (var (f, v) in start) f.SetValue(null, v is UnityScript.Lang.Array ? new UnityScript.Lang.Array() : v);
 		Saves = Path.Combine(Path.GetTempPath(), "heritage-" + Guid.NewGuid().ToString("N"));
 		for (int i = 0; i < 4; i++) Directory.CreateDirectory(Path.Combine(Saves, "Heritage_Saves", i.ToString()));
 		StringWriter output = new StringWriter();
