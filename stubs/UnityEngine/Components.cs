@@ -99,7 +99,7 @@ namespace UnityEngine
 				float r2 = c.radius * c.radius, along = Vector3.Dot(oc, ray.direction), miss = Vector3.Dot(oc, oc) - along * along;
 				if (Vector3.Dot(oc, oc) <= r2 || along < 0 || miss > r2) continue;
 				float d = along - (float)Math.Sqrt(r2 - miss);
-				if (d <= distance && d < hit.distance) hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+				if (d <= distance && d < hit.distance) hit = new RaycastHit { collider = c, distance = d };
 			}
 			return hit.collider != null;
 		}

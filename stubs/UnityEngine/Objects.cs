@@ -57,8 +57,6 @@ namespace UnityEngine
 			Host.scene.Add(this);
 		}
 
-		public bool active { get => activeSelf; set => SetActive(value); }
-
 		public void SetActiveRecursively(bool state)
 		{
 			foreach (GameObject g in Tree()) g.SetActive(state);
