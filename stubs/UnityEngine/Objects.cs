@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -74,7 +73,7 @@ namespace UnityEngine
 
 		internal IEnumerable<MonoBehaviour> Behaviours() => components.OfType<MonoBehaviour>().ToList();
 
-		// Awake, then OnEnable, for each behaviour not yet awake; only on an active object.
+		// Awake for each behaviour not yet awake, and OnEnable for each enabled one; only on an active object.
 		internal void Wake()
 		{
 			if (!activeSelf || Host.building) return;
