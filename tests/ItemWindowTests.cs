@@ -34,6 +34,8 @@ public class ItemWindowTests
 		Play.Run("level01", Take(true, false));
 		Assert.Contains("[gui] Button \"You opened the Jewelry Box with the Small Bronze Key\\nYou found a note inside.\" Hud_text", Play.More(UseOn));
 		Assert.Single(MASTER.notes, "Jewelry Box note");
+		// The used-up box shows while the text does, but it is no longer the player's to drag or drop.
+		Assert.DoesNotContain("Drop", Play.More("click 377 263\nrclick 377 263\nscreen"));
 		Assert.DoesNotContain("picture", Play.More("click 640 480\nwait\nscreen"));
 		Assert.False(Taken(0) || Taken(1));
 	}

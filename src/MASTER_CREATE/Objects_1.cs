@@ -110,7 +110,7 @@ public partial class Objects_1 : MonoBehaviour
 		GUI.depth = 4;
 		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && (grabbed == true || combine_text == true))
 		{
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith)
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith && grabbed == true)
 			{
 				GUI.TextArea(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 + 76), 600f, 100f), obText);
 				if (Input.GetMouseButtonDown(0) && !dropmenu && !MASTER.LoUsaCon)
