@@ -31,7 +31,7 @@ public class StartTests
 	[Fact]
 	public void Volume_sliders_set_the_volumes_that_level01_applies()
 	{
-		Play.Run("menu_options", "click 1000 453\nwait\nclick 1013.34 263\nclick 963.34 330\nclick 1000 650\nclick 1000 320\nwait 5");
+		Play.Run("menu_options", "click 1000 453\nwait\nclick 1013.34 263\nclick 965.84 330\nclick 1000 650\nclick 1000 320\nwait 5");
 		Assert.Equal(0.5f, MASTER.SoundVolume, 2);
 		Assert.Equal(0.25f, MASTER.MusicVolume, 2);
 		Player_Control p = Cam<Player_Control>();
@@ -41,13 +41,14 @@ public class StartTests
 	[Fact]
 	public void Options_switch_the_resolutions_and_apply_screen_and_quality()
 	{
-		string o = Play.Run("menu_options", "click 1000 453\nclick 1030 363\nwait\nscreen\nclick 980 363\nwait\nscreen\nclick 1000 478\nclick 1000 492.6\nclick 1053 563\nwait\nscreen\nclick 1000 650\nwait");
+		string o = Play.Run("menu_options", "click 1000 453\nclick 1030 363\nwait\nscreen\nclick 980 363\nwait\nscreen\nclick 1000 478\nclick 1000 492.6\nclick 1053 563\nwait\nscreen\nclick 1112 563\nwait\nscreen\nclick 1000 650\nwait");
 		Assert.Contains("[gui] Button \"1600 x 1200\" - (907,387,233,25)", o);
 		Assert.Contains("[gui] Button \"960 x 540\" - (907,467,233,25)", o);
 		Assert.Contains("[gui] Toggle \"FullScreen\" - (913,487,200,25)", o);
 		Assert.Contains("[gui] Box \"High\" while_loading", o);
+		Assert.Contains("[gui] Box \"Ultra\" while_loading", o);
 		Assert.Equal((960, 540, false), (Screen.width, Screen.height, Screen.fullScreen));
-		Assert.Equal(QualityLevel.Good, QualitySettings.currentLevel);
+		Assert.Equal(QualityLevel.Fantastic, QualitySettings.currentLevel);
 	}
 
 	[Fact]

@@ -68,12 +68,13 @@ namespace UnityEngine
 
 		public static bool Toggle(Rect position, bool value, string text) => Host.TakeClick(Draw("Toggle", text, null, position)) != null ? !value : value;
 
-		// The slider lists its value as its text; a click sets the value where it falls along the slider.
+		// The slider lists its value as its text; a click sets the value where it falls along the slider. Its thumb is
+		// 10 px wide, so a click within half a thumb of either end sets that end's value.
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
 			Rect s = Draw("HorizontalSlider", value.ToString("0.##", CultureInfo.InvariantCulture), null, position);
 			Vector2? at = Host.TakeClick(s);
-			return at is Vector2 p ? leftValue + (rightValue - leftValue) * Mathf.Clamp01((p.x - s.x) / s.width) : value;
+			return at is Vector2 p ? leftValue + (rightValue - leftValue) * Mathf.Clamp01((p.x - s.x - 5) / (s.width - 10)) : value;
 		}
 
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
