@@ -41,13 +41,13 @@ public class StartTests
 	[Fact]
 	public void Options_switch_the_resolutions_and_apply_screen_and_quality()
 	{
-		string o = Play.Run("menu_options", "click 1000 453\nclick 1030 363\nwait\nscreen\nclick 980 363\nwait\nscreen\nclick 1000 478\nclick 1000 492.6\nclick 1053 563\nwait\nscreen\nclick 1112 563\nwait\nscreen\nclick 1000 650\nwait");
-		Assert.Contains("[gui] Button \"1600 x 1200\" - (907,387,233,25)", o);
-		Assert.Contains("[gui] Button \"960 x 540\" - (907,467,233,25)", o);
-		Assert.Contains("[gui] Toggle \"FullScreen\" - (913,487,200,25)", o);
+		string o = Play.Run("menu_options", "click 1000 453\nclick 1030 363\nwait\nscreen\nclick 1108 452\nclick 1000 440\nclick 1013 499\nclick 1053 563\nwait\nscreen\nclick 1112 563\nwait\nscreen\nclick 1000 650");
+		Assert.Contains("VerticalScrollbar \"0\" - (1103,387,10,67)", o);
+		Assert.Contains("\"1024 x 768\" - (907,440,207,13)\n[gui] Toggle \"FullScreen\" - (913,487,200,25)", o);
+		Assert.Contains("\"640 x 480\" - (907,435,207,19)", o);
 		Assert.Contains("[gui] Box \"High\" while_loading", o);
 		Assert.Contains("[gui] Box \"Ultra\" while_loading", o);
-		Assert.Equal((960, 540, false), (Screen.width, Screen.height, Screen.fullScreen));
+		Assert.Equal((640, 480, false), (Screen.width, Screen.height, Screen.fullScreen));
 		Assert.Equal(QualityLevel.Fantastic, QualitySettings.currentLevel);
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's immediate-mode GUI (UnityEngine.GUI, GUILayout, GUIStyle, GUISkin): each control
-// is recorded as one `[gui]` line for the console's `screen`, and a click goes to the first Button, Toggle
-// or HorizontalSlider whose screen rect holds it.
+// is recorded as one `[gui]` line for the console's `screen`, and a click goes to the first Button, Toggle,
+// HorizontalSlider or scroll view's scrollbar whose shown rect holds it. A scroll view clips what it holds to its rect.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,19 +33,31 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		internal static Vector2 offset;
-		internal static Stack<Vector2> scrolls = new Stack<Vector2>();
+		internal static Rect? clip;
+		internal static Stack<(Vector2, Rect?)> scrolls = new Stack<(Vector2, Rect?)>();
 
 		internal static void Fresh()
 		{
 			color = Color.white;
 			matrix = Matrix4x4.identity;
 			offset = Vector2.zero;
+			clip = null;
 			scrolls.Clear();
 		}
 
+		static Rect Place(Rect r) => new Rect(matrix.t.x + matrix.s.x * (r.x + offset.x), matrix.t.y + matrix.s.y * (r.y + offset.y), r.width * matrix.s.x, r.height * matrix.s.y);
+
+		// Within a scroll view, only the part of the rect inside the view is listed and returned; a rect wholly outside
+		// is returned empty, so that it takes no click.
 		internal static Rect Draw(string kind, string text, GUIStyle style, Rect r)
 		{
-			Rect s = new Rect(matrix.t.x + matrix.s.x * (r.x + offset.x), matrix.t.y + matrix.s.y * (r.y + offset.y), r.width * matrix.s.x, r.height * matrix.s.y);
+			Rect s = Place(r);
+			if (clip is Rect c)
+			{
+				float x = Math.Max(s.x, c.x), y = Math.Max(s.y, c.y);
+				s = new Rect(x, y, Math.Min(s.x + s.width, c.x + c.width) - x, Math.Min(s.y + s.height, c.y + c.height) - y);
+				if (s.width <= 0 || s.height <= 0) return s;
+			}
 			Host.gui.Add($"[gui] {kind} \"{(text ?? "").Replace("\n", "\\n")}\" {style?.name ?? "-"} ({Px(s.x)},{Px(s.y)},{Px(s.width)},{Px(s.height)})");
 			return s;
 		}
@@ -77,14 +89,23 @@ namespace UnityEngine
 			return at is Vector2 p ? leftValue + (rightValue - leftValue) * Mathf.Clamp01((p.x - s.x - 5) / (s.width - 10)) : value;
 		}
 
+		// Content taller than the view gets a scrollbar 15 units wide along the view's right edge, listing the scroll
+		// position's y; a click on it scrolls to its place along the bar.
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
-			scrolls.Push(offset);
+			float range = viewRect.height - position.height;
+			if (range > 0)
+			{
+				Rect bar = Draw("VerticalScrollbar", scrollPosition.y.ToString("0.##", CultureInfo.InvariantCulture), null, new Rect(position.x + position.width - 15, position.y, 15, position.height));
+				if (Host.TakeClick(bar) is Vector2 p) scrollPosition.y = range * Mathf.Clamp01((p.y - bar.y) / bar.height);
+			}
+			scrolls.Push((offset, clip));
+			clip = Place(position);
 			offset = new Vector2(offset.x + position.x - scrollPosition.x, offset.y + position.y - scrollPosition.y);
 			return scrollPosition;
 		}
 
-		public static void EndScrollView() => offset = scrolls.Pop();
+		public static void EndScrollView() => (offset, clip) = scrolls.Pop();
 	}
 
 	// A window runs its function once its caller's OnGUI has returned, as Unity's windows do, and stacks each
