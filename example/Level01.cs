@@ -61,6 +61,7 @@ public static partial class Levels
 		cam = Obj("Main Camera", 30, 5.4f, -17.7f, player, "MainCamera");
 		Camera camera = Add<Camera>(cam);
 		AudioSource[] audio = { Add<AudioSource>(cam), Add<AudioSource>(cam), Add<AudioSource>(cam) };
+		audio[0].pitch = 1.2f;
 		control = Add<Player_Control>(cam);
 		inventory = Add<Player_Inventory>(cam);
 		Add<Player_notes>(cam);
@@ -91,7 +92,6 @@ public static partial class Levels
 		raining.audio1.clip = Clip("rain");
 		raining.audio2.clip = Clip("wind");
 
-		control.ownScript = look;
 		control.PlayerAnim = anim.transform;
 		control.PlayerHead = head.transform;
 		control.crosshairTexture = new Texture2D[] { Tex("crosshair"), Tex("crosshair_examine"), Tex("crosshair_take"), Tex("crosshair"), Tex("crosshair_use") };
@@ -119,13 +119,13 @@ public static partial class Levels
 
 	static void World(GameObject cajoneraLock)
 	{
-		// Items: the key and the jewelry box go together, and so do the batteries (obj_affected).
-		GameObject keyAndBox = Obj("Jewelry Box and key", 0, 0, 0), batteriesHolder = Obj("Batteries holder", 0, 0, 0);
-		Objects_1 torch = Item("Flashlight", Right(1), null, "An old flashlight. It has no batteries.");
+		// Items: the key goes into the jewelry box, and the batteries into the flashlight (obj_affected).
+		GameObject keyHolder = Obj("Key holder", 0, 0, 0), batteriesHolder = Obj("Batteries holder", 0, 0, 0);
+		Objects_1 torch = Item("Flashlight", Right(1), null, "An old flashlight.");
 		torch.obj_affected = batteriesHolder;
 		torch.flashlight = torch;
-		Item("Jewelry Box", Left(1), keyAndBox, "A small jewelry box. It is locked.").obj_affected = keyAndBox;
-		Objects_1 key = Item("Small Bronze Key", Right(2), keyAndBox, "A small bronze key.");
+		Item("Jewelry Box", Left(1), null, "A small jewelry box.").obj_affected = keyHolder;
+		Objects_1 key = Item("Small Bronze Key", Right(2), keyHolder, "A small bronze key.");
 		Objects_1 batteries = Item("Batteries", Left(2), batteriesHolder, "Two batteries. They still work.");
 		key.canUse = batteries.canUse = true;
 		key.collider.radius = batteries.collider.radius = 0.1f;
@@ -169,8 +169,6 @@ public static partial class Levels
 		GameObject swap = Obj("Puzzle GUI", 0, 0, 0);
 		Swapcamera leave = Add<Swapcamera>(swap);
 		leave.enabled = false;
-		leave.p1 = player;
-		leave.p1mira = control;
 		leave.mainCam = cam.GetComponent<Camera>();
 		leave.gskin = skin;
 		Transform broken = Obj("brick_wall2_after", Left(8)).transform;
@@ -240,7 +238,6 @@ public static partial class Levels
 		Add<Animation>(ghost).Add("FINAL", 3);
 		fantasma_final final = Add<fantasma_final>(ghost);
 		final.enabled = false;
-		final.P1 = player;
 		final.P1_MainCam = cam;
 		final.stopP1 = new[] { Obj("stop 1", 28, 4.6f, Z(10)), Obj("stop 2", 32, 4.6f, Z(10)), Obj("stop 3", 30, 4.6f, Z(10) + 4) };
 		foreach (GameObject g in final.stopP1) Col(g, 1, false, false);

@@ -29,15 +29,16 @@ public class ItemWindowTests
 	}
 
 	[Fact]
-	public void Small_Bronze_Key_opens_the_Jewelry_Box_and_both_leave_the_inventory()
+	public void Small_Bronze_Key_opens_the_Jewelry_Box_the_key_leaves_and_the_box_stays()
 	{
 		Play.Run("level01", Take(true, false));
 		Assert.Contains("[gui] Button \"You opened the Jewelry Box with the Small Bronze Key\\nYou found a note inside.\" Hud_text", Play.More(UseOn));
 		Assert.Single(MASTER.notes, "Jewelry Box note");
-		// The used-up box shows while the text does, but it is no longer the player's to drag or drop.
-		Assert.DoesNotContain("Drop", Play.More("click 377 263\nrclick 377 263\nscreen"));
-		Assert.DoesNotContain("picture", Play.More("click 640 480\nwait\nscreen"));
-		Assert.False(Taken(0) || Taken(1));
+		string o = Play.More("click 640 480\nwait\nscreen");
+		Assert.DoesNotContain("You opened", o);
+		Assert.Contains("DrawTexture \"Jewelry Box picture\" - (333,209,88,108)", o);
+		Assert.DoesNotContain("Key picture", o);
+		Assert.True(Taken(0) && !Taken(1));
 	}
 
 	[Fact]
@@ -48,7 +49,7 @@ public class ItemWindowTests
 	}
 
 	[Fact]
-	public void Batteries_make_the_Flashlight_work_and_then_Use_switches_its_light_on_and_off_and_Drop_puts_it_out()
+	public void Batteries_make_the_Flashlight_work_and_then_Use_switches_its_light_on_and_off()
 	{
 		Assert.Contains("Button \"You put the Batteries in the Flashlight\\nThe flashlight is now functional..\"", Play.Run("level01", Take(false, true) + UseOn));
 		Assert.False(Taken(1));
@@ -56,8 +57,6 @@ public class ItemWindowTests
 		Play.More("click 640 480\n" + UseSlot0);
 		Assert.True(f.enabled && f.fl_light.enabled);
 		Play.More(UseSlot0);
-		Assert.False(f.enabled || f.fl_light.enabled);
-		Play.More(UseSlot0 + "rclick 377 263\nclick 377 245\nwait");
 		Assert.False(f.enabled || f.fl_light.enabled);
 	}
 

@@ -92,7 +92,7 @@ public class Level01Tests
 		Assert.False(C<Renderer>("Flashlight").enabled);
 		Assert.Equal(14, Count(o, "[gui] Box \"\" - ("));
 		Assert.Contains("DrawTexture \"Flashlight picture\" - (333,209,88,108)", o);
-		Assert.Contains("TextArea \"An old flashlight. It has no batteries.\"", o);
+		Assert.Contains("TextArea \"An old flashlight.\"", o);
 		Assert.Contains("DrawTexture \"Flashlight picture\" - (509,209,88,108)", More("click 340 220\nclick 600 300\nwait\nscreen"));
 	}
 
@@ -157,8 +157,10 @@ public class Level01Tests
 	{
 		Player_Control pc = null;
 		void Steps(string clip, float pitch) => Assert.Equal((clip, pitch), (pc.audio1.clip.name, pc.audio1.pitch));
-		string o = Run("hold s 40");
+		string o = Run("hold s 1");
 		pc = C<Player_Control>("Main Camera");
+		Steps("footsteps", 1.2f);
+		o += More("hold s 39");
 		Steps("grass_steps", 0.7f);
 		o += More("hold s 20");
 		Steps("footsteps", 1.2f);

@@ -41,10 +41,10 @@ public class SaveLoadTests
 		Assert.Equal(place, p.position + " " + p.eulerAngles);
 	}
 
-	// 001, 002 and 007: the key and box, combined away, stay out of the inventory; 007's leading blank line is skipped,
-	// and the saved notes take the place of those held before.
+	// 001, 002 and 007: the key, used on the box, stays out of the inventory and the opened box stays in; 007's leading
+	// blank line is skipped, and the saved notes take the place of those held before.
 	[Fact]
-	public void Pause_menu_load_leaves_combined_items_out_and_puts_back_only_the_saved_notes()
+	public void Pause_menu_load_leaves_a_used_item_out_and_puts_back_only_the_saved_notes()
 	{
 		Level("hold w 40\nturn -90 0\nclick\nwait 2\nturn 90 0\nhold w 40\nturn 90 0\nclick\nkey e\nclick\nkey e\nwait 3\nkey tab\nrclick 465 263\nclick 465 220\nwait\nclick 377 263\nwait 2\nkey tab\n" + Save2);
 		Assert.Equal(new[] { "", "Jewelry Box note" }, File.ReadAllLines(Slot("007")));
@@ -52,7 +52,8 @@ public class SaveLoadTests
 		string o = Play.More("click 370 650\nclick 370 380\nclick 370 320\nclick 370 450\nwait 5\nclick\nkey tab\nscreen\nkey n\nscreen");
 		Assert.Contains("Box \"Just an old clock.\"", o);
 		Assert.Contains("inventory_background", o);
-		Assert.DoesNotContain(" picture\"", o);
+		Assert.Contains("Jewelry Box picture", o);
+		Assert.DoesNotContain("Key picture", o);
 		Assert.Contains("Button \"Jewelry Box note\" press_e (525,260,", o);
 		Assert.DoesNotContain("Physics Book", o);
 	}

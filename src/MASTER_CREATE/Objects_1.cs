@@ -108,9 +108,9 @@ public partial class Objects_1 : MonoBehaviour
 		object obj = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[slotN];
 		GUI.skin = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).gskin;
 		GUI.depth = 4;
-		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && (grabbed == true || combine_text == true))
+		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && grabbed == true)
 		{
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith && grabbed == true)
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith)
 			{
 				GUI.TextArea(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 + 76), 600f, 100f), obText);
 				if (Input.GetMouseButtonDown(0) && !dropmenu && !MASTER.LoUsaCon)

@@ -37,11 +37,6 @@ public partial class Objects_1
 			rigidbody.useGravity = true;
 			((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[slotN] = false;
 			drag = false;
-			if (flashlight_OnOff == true)
-			{
-				flashlight_OnOff = false;
-				((flashlight)invScript.GetComponent(typeof(flashlight))).enabled = false;
-			}
 		}
 		if (GUILayout.Button("Exit", new GUILayoutOption[0]))
 		{

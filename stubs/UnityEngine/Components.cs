@@ -110,17 +110,11 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
 		public bool loop, mute;
-		internal float left;
-		internal bool playing;
-
-		public bool isPlaying => playing;
 
 		public void Play()
 		{
 			if (!clip) return;
 			Host.Print($"[audio] {name}: {clip.name}");
-			playing = true;
-			left = clip.length;
 		}
 
 		public void PlayOneShot(AudioClip one)
@@ -128,7 +122,7 @@ namespace UnityEngine
 			if (one) Host.Print($"[audio] {name}: {one.name}");
 		}
 
-		public void Stop() => playing = false;
+		public void Stop() { }
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }

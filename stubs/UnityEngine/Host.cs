@@ -236,8 +236,6 @@ namespace UnityEngine
 				foreach (Component c in g.components.ToList())
 					if (c is Animation a && a.enabled)
 						foreach (AnimationState s in a.states.Where(s => s.playing)) s.Advance(Time.deltaTime);
-					else if (c is AudioSource au && au.playing && !au.loop && (au.left -= 1 / 30f) <= 0)
-						au.playing = false;
 
 			Triggers();
 
