@@ -138,6 +138,8 @@ public class Level01Tests
 		Assert.True(MASTER.ISraining && C<IsItRaining>("IsItRaining").enabled && !MASTER.LucesOFF);
 		o += More("hold w 320\nturn 90 0\nhold w 15\nclick\nwait 200");
 		Seq(o, "Chair: chair_slide", "Main Camera: whisper_im_here", "Skeleton: bones", "Ghost1: ghost_moan", "Wired chair 1: chair_creak");
+		// The sphere's hum plays through, not restarted each frame of the scare.
+		Assert.Equal(1, Count(o, "[audio] Sphere2: sphere_hum"));
 		Assert.True(MASTER.Event_N == 5 && MASTER.LucesOFF);
 		Assert.All(new[] { "2floor_door_and_chair", "ImHERE", "Basement_skeleton", "Ghost1_F", "WiredChairs" }, n => Assert.False(G(n)));
 	}
@@ -181,6 +183,9 @@ public class Level01Tests
 		Assert.True(C<Animation>("PlayerAnim").IsPlaying("stairs_down"));
 		Assert.Contains("Box \"Climb up\"", More("wait 200\nscreen"));
 		Assert.Equal(-1.12, G("Player").transform.position.y, 2);
+		// Down in the basement the player walks again.
+		More("hold s 10");
+		Assert.Equal(29.98, G("Player").transform.position.x, 1);
 		More("click\nwait 100");
 		Assert.Equal(4.59, G("Player").transform.position.y, 2);
 	}

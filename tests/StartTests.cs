@@ -49,6 +49,9 @@ public class StartTests
 		Assert.Contains("[gui] Box \"Ultra\" while_loading", o);
 		Assert.Equal((640, 480, false), (Screen.width, Screen.height, Screen.fullScreen));
 		Assert.Equal(QualityLevel.Fantastic, QualitySettings.currentLevel);
+		// Done & Apply with no resolution picked keeps the screen's own.
+		Play.Run("intro", "key escape\nwait 2\nclick 1000 453\nclick 1000 650");
+		Assert.Equal((1280f, 720f), (MASTER.ScrResolutionW, MASTER.ScrResolutionH));
 	}
 
 	[Fact]

@@ -160,8 +160,10 @@ public class Fear : MonoBehaviour
 	
 	public void rotateFuck(){
 		
+		if(!moveObject[2].GetComponent<AudioSource>().audio.isPlaying){
 		moveObject[2].GetComponent<AudioSource>().audio.clip = moveObject[2].GetComponent<TodoSonido>().sonidos[0];
 		moveObject[2].GetComponent<AudioSource>().audio.Play();
+		}
 		
 		moveObject[2].animation.Play("Sphere2_anim");
 		var p1 = moveObject[2].transform.position;

@@ -21,6 +21,7 @@ public class Intro_script : MonoBehaviour
 
 	public virtual void Update()
 	{
+		fadeInfadeOut();
 		if (Input.GetKeyDown("escape"))
 		{
 			Application.LoadLevel("Master_Create");
@@ -29,7 +30,6 @@ public class Intro_script : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		fadeInfadeOut();
 		GUI.color = new Color(1f, 1f, 1f, _alpha);
 		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 303), (float)(Screen.height / 2 - 116), 607f, 232f), logos[parts]);
 	}

@@ -84,7 +84,7 @@ public partial class Objects_1 : MonoBehaviour
 				slotN = 0;
 				checkSlots = false;
 			}
-			if (RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[0 + slotN], false))
+			if (slotN < ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado.length && RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[0 + slotN], false))
 			{
 				Grab();
 			}

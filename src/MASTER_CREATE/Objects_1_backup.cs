@@ -50,7 +50,7 @@ public class Objects_1_backup : MonoBehaviour
 				slotN = 0;
 				checkSlots = false;
 			}
-			if (RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[0 + slotN], false))
+			if (slotN < ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado.length && RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[0 + slotN], false))
 			{
 				Grab();
 			}

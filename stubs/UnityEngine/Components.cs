@@ -110,11 +110,16 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
 		public bool loop, mute;
+		double end = -1;
+
+		// From Play until the clip's length has passed or Stop; while loop is set, until Stop.
+		public bool isPlaying => end >= 0 && (loop || Time.now < end);
 
 		public void Play()
 		{
 			if (!clip) return;
 			Host.Print($"[audio] {name}: {clip.name}");
+			end = Time.now + clip.length;
 		}
 
 		public void PlayOneShot(AudioClip one)
@@ -122,7 +127,7 @@ namespace UnityEngine
 			if (one) Host.Print($"[audio] {name}: {one.name}");
 		}
 
-		public void Stop() { }
+		public void Stop() => end = -1;
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2, ClampForever = 8 }

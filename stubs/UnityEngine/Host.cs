@@ -69,6 +69,7 @@ namespace UnityEngine
 	{
 		public static string dataPath => Host.DataPath ?? Path.Combine(AppContext.BaseDirectory, "Data");
 		public static void LoadLevel(string name) => Host.pending = name;
+		public static bool isLoadingLevel { get; internal set; }
 		public static float GetStreamProgressForLevel(string name) => Host.Levels.ContainsKey(name) ? 1 : 0;
 
 		public static void Quit()
@@ -196,6 +197,7 @@ namespace UnityEngine
 		{
 			pending = null;
 			List<GameObject> doomed;
+			Application.isLoadingLevel = true;
 			while ((doomed = Live().Where(g => !g.persistent && !g.transform.parent).ToList()).Count > 0)
 				foreach (GameObject g in doomed) Object.Destroy(g);
 			int before = scene.Count;
@@ -207,6 +209,7 @@ namespace UnityEngine
 			finally
 			{
 				building = false;
+				Application.isLoadingLevel = false;
 			}
 			Print("[level] " + name);
 			foreach (GameObject g in scene.Skip(before).ToList()) g.Wake();

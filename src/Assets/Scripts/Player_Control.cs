@@ -174,6 +174,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
         if ((((this.sube == false) && (this.PlayerAnim.animation["stairs_down"].time <= 0)) && (this.PlayerAnim.animation["stairs_down"].layer == 12))) {
             this.transform.root.position = new UnityEngine.Vector3(30.98368f, -1.120564f, -17.70837f);
             this.transform.root.eulerAngles = new UnityEngine.Vector3(0, 88.25007f, 0);
+            this.motor.enabled = true;
             ((MouseLook)(this.transform.parent.GetComponent(typeof(MouseLook)))).enabled = true;
             this.PlayerAnim.animation["stairs_down"].layer = 0;
         }

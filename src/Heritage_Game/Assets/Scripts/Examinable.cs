@@ -120,7 +120,7 @@ public class Examinable : MonoBehaviour {
 		
 	public virtual void  OnDestroy () {
 		
-		if(gameObject.name == "brick_wall2_before"){
+		if(gameObject.name == "brick_wall2_before" && !Application.isLoadingLevel){
 	
 		Transform clone;
  		clone = (Transform) Instantiate( intercamba_obj, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.Euler(0, 270, 0));

@@ -34,6 +34,8 @@ public class MASTER : MonoBehaviour
 	public virtual void  Awake () {
 	
 		DontDestroyOnLoad(this);
+		ScrResolutionW = Screen.width;
+		ScrResolutionH = Screen.height;
 		
 	}
 }
