@@ -8,8 +8,7 @@ public class Doors : MonoBehaviour
 	
 	public void Update()
 	{
-		bool ordered = true;
-		if( open == ordered &&  make_sound<1)
+		if( open == true &&  make_sound<1)
 			make_sound++;
 		if( make_sound==1) {
 			audio.PlayOneShot(GetComponent<TodoSonido>().sonidos[0]);	make_sound=2;

@@ -14,9 +14,8 @@ public class Fear : MonoBehaviour
 	
 	public void Update()
 	{
-		bool yes = true;
 		
-		if(doAction == yes){
+		if(doAction == true){
 			switch(MASTER.Event_N)
 			{
 				case 0: //Baranda

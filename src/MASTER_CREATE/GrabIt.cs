@@ -27,11 +27,7 @@ public class GrabIt : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = loagarro;
-		if (num == 0)
-		{
-		}
-		else if (num == 1)
+		if (loagarro == 1)
 		{
 			rigidbody.useGravity = false;
 			transform.collider.isTrigger = true;
@@ -42,7 +38,7 @@ public class GrabIt : MonoBehaviour
 			transform.Rotate(-20f, 270f, 126f);
 			loagarro = 2;
 		}
-		else if (num == 2)
+		else if (loagarro == 2)
 		{
 			if (Input.GetMouseButtonDown(1))
 			{

@@ -15,10 +15,6 @@ public class Intro_script : MonoBehaviour
 
 	private bool fadeState;
 
-	public Intro_script()
-	{
-	}
-
 	public virtual void Update()
 	{
 		fadeInfadeOut();
@@ -36,7 +32,6 @@ public class Intro_script : MonoBehaviour
 
 	public virtual void fadeInfadeOut()
 	{
-		bool flag = true;
 		if (!fadeState)
 		{
 			if (!(_alpha >= 0.9f))
@@ -48,7 +43,7 @@ public class Intro_script : MonoBehaviour
 				fadeState = true;
 			}
 		}
-		else if (fadeState == flag)
+		else if (fadeState == true)
 		{
 			if (!(_alpha <= 0.1f))
 			{

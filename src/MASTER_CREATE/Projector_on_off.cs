@@ -13,21 +13,15 @@ public class Projector_on_off : MonoBehaviour
 
 	public bool activate;
 
-	public Projector_on_off()
-	{
-	}
-
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		activate = !activate;
-		bool flag2 = activate;
-		if (flag2 == flag)
+		if (activate == true)
 		{
 			proj.enabled = true;
 			spotlight.enabled = true;
 		}
-		else if (!flag2)
+		else if (!activate)
 		{
 			proj.enabled = false;
 			spotlight.enabled = false;

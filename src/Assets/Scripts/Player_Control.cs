@@ -76,11 +76,10 @@ public class Player_Control : UnityEngine.MonoBehaviour
     }
     
     public virtual void Update() {
-        bool isTrue = true;
         this.position = new UnityEngine.Rect((float)((UnityEngine.Screen.width - this.crosshairTexture[0].width) / 2), (float)((UnityEngine.Screen.height - this.crosshairTexture[0].height) / 2), this.crosshairTexture[0].width, this.crosshairTexture[0].height);
         UnityEngine.Ray ray = this.camera.ViewportPointToRay(new UnityEngine.Vector3(0.5f, 0.5f, 0.5f));
         UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
-        if (((UnityEngine.Physics.Raycast(ray, out hit, 4f) && (hit.collider.gameObject.tag == "Moveable")) && (((Player_Inventory)this.GetComponent(typeof(Player_Inventory))).inventoryOff == isTrue)) && UnityEngine.Input.GetMouseButtonDown(0)) {
+        if (((UnityEngine.Physics.Raycast(ray, out hit, 4f) && (hit.collider.gameObject.tag == "Moveable")) && (((Player_Inventory)this.GetComponent(typeof(Player_Inventory))).inventoryOff == true)) && UnityEngine.Input.GetMouseButtonDown(0)) {
             object isOpened = UnityScript.Lang.UnityRuntimeServices.GetProperty(hit.transform.GetComponent("Doors"), "open");
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(isOpened, false)) {
                 hit.transform.parent.parent.animation["open"].time = 0f;
@@ -115,8 +114,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.Input.GetKeyDown("c")) {
             this.crouched = !this.crouched;
-            bool isCrouched = this.crouched;
-            if ((isCrouched == isTrue)) {
+            if ((this.crouched == true)) {
                 this.PlayerAnim.animation["Crouch"].time = 0f;
                 this.PlayerAnim.animation["Crouch"].layer = 1;
                 this.motor.enabled = false;
@@ -128,7 +126,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
                 }
             }
             else {
-                if ((isCrouched == false)) {
+                if ((this.crouched == false)) {
                     this.PlayerAnim.animation["Crouch"].time = this.PlayerAnim.animation["Crouch"].length;
                     this.PlayerAnim.animation["Crouch"].speed = -1f;
                     this.PlayerAnim.animation["Crouch"].layer = 0;
@@ -144,14 +142,13 @@ public class Player_Control : UnityEngine.MonoBehaviour
         UnityEngine.RaycastHit puertaSotano = new UnityEngine.RaycastHit();
         if ((UnityEngine.Physics.Raycast(ray1, out puertaSotano, 4f) && ((((puertaSotano.collider.gameObject.name == "basement_stair_col") || (puertaSotano.collider.gameObject.name == "basement_stair_col_down")) && UnityEngine.Input.GetMouseButtonDown(0))))) {
             this.sube = !this.sube;
-            bool subir = this.sube;
-            if ((subir == isTrue)) {
+            if ((this.sube == true)) {
                 this.PlayerAnim.animation["stairs_down"].time = 0f;
                 this.PlayerAnim.animation["stairs_down"].layer = 12;
                 this.PlayerAnim.animation["stairs_down"].speed = 1f;
             }
             else {
-                if ((subir == false)) {
+                if ((this.sube == false)) {
                     this.PlayerAnim.animation["stairs_down"].time = this.PlayerAnim.animation["stairs_down"].length;
                     this.PlayerAnim.animation["stairs_down"].layer = 12;
                     this.PlayerAnim.animation["stairs_down"].speed = -1f;
@@ -163,7 +160,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
             ((MouseLook)(this.transform.parent.GetComponent(typeof(MouseLook)))).enabled = false;
             this.PlayerAnim.animation.Play("stairs_down");
         }
-        if ((this.sube == isTrue) && (this.PlayerAnim.animation["stairs_down"].time >= 3f)) {
+        if ((this.sube == true) && (this.PlayerAnim.animation["stairs_down"].time >= 3f)) {
             this.PlayerAnim.animation["stairs_down"].layer = 0;
             this.transform.root.position = new UnityEngine.Vector3(32.98368f, 4.594343f, -17.70837f);
             this.transform.root.eulerAngles = new UnityEngine.Vector3(0, 88.25007f, 0);
@@ -189,7 +186,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
             this.audio1.Play();
         }
         else {
-            if ((UnityEngine.Input.anyKey == false || (this.crouched == isTrue))) {
+            if ((UnityEngine.Input.anyKey == false || (this.crouched == true))) {
                 this.audio1.loop = false;
                 this.audio1.Stop();
             }
@@ -198,22 +195,20 @@ public class Player_Control : UnityEngine.MonoBehaviour
             this.StartCoroutine_Auto(this.musica());
             this.musicaActive = true;
         }
-        bool isRaining = MASTER.ISraining;
-        if ((isRaining == isTrue)) {
+        if ((MASTER.ISraining == true)) {
             this.the_Rain.enabled = true;
         }
         else {
-            if ((isRaining == false)) {
+            if ((MASTER.ISraining == false)) {
                 this.the_Rain.enabled = false;
             }
         }
     }
     
     public virtual void OnGUI() {
-        bool isTrue = true;
         UnityEngine.GUI.skin = ((Player_Inventory)this.GetComponent(typeof(Player_Inventory))).gskin;
         UnityEngine.GUI.depth = 6;
-        if ((UnityEngine.Screen.lockCursor == isTrue)) {
+        if ((UnityEngine.Screen.lockCursor == true)) {
             UnityEngine.GUI.DrawTexture(this.position, this.crosshairTexture[0]);
         }
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.bordeDiff);
@@ -245,7 +240,7 @@ public class Player_Control : UnityEngine.MonoBehaviour
         if ((UnityEngine.Physics.Raycast(ray, out hit, 4f) && (hit.collider.gameObject.tag == "Projector"))) {
             this.crosshairTexture[0] = this.crosshairTexture[4];
             bool isActivate = ((Projector_on_off)(hit.transform.GetComponent(typeof(Projector_on_off)))).activate;
-            if ((isActivate == isTrue)) {
+            if ((isActivate == true)) {
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 75, UnityEngine.Screen.height / 2 + 20, 150, 25), "Turn Off", "HUD_text");
             }
             else {
@@ -278,12 +273,11 @@ public class Player_Control : UnityEngine.MonoBehaviour
         }
         if (UnityEngine.Physics.Raycast(ray, out hit, 4f)) {
             if ((((hit.collider.gameObject.name == "basement_stair_col") || (hit.collider.gameObject.name == "basement_stair_col_down")))) {
-                bool subir = this.sube;
-                if ((subir == false)) {
+                if ((this.sube == false)) {
                     UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 75, UnityEngine.Screen.height / 2 + 20, 150, 25), "Climb up", "HUD_text");
                 }
                 else {
-                    if ((subir == isTrue)) {
+                    if ((this.sube == true)) {
                         UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 75, UnityEngine.Screen.height / 2 + 20, 150, 25), "Climb down", "HUD_text");
                     }
                 }

@@ -11,9 +11,6 @@ public class Player_Control_Pause : UnityEngine.MonoBehaviour
     
     public Pausa_scr pausa;
     
-    public Player_Control_Pause() {
-    }
-    
     public virtual void Start() {
         this.sonido = ((Player_Control)(this.sonido.GetComponent("Player_Control")));
         this.player_inv = ((Player_Inventory)(this.player_inv.GetComponent("Player_Inventory")));
@@ -22,13 +19,12 @@ public class Player_Control_Pause : UnityEngine.MonoBehaviour
     }
     
     public virtual void Update() {
-        bool isTrue = true;
-        if ((((this.player_inv.inventoryOff == false) || (this.player_inv.notas == isTrue)) || (this.pausa.enabled == isTrue))) {
+        if ((((this.player_inv.inventoryOff == false) || (this.player_inv.notas == true)) || (this.pausa.enabled == true))) {
             this.ownScript.enabled = false;
             this.sonido.audio1.mute = true;
         }
         else {
-            if ((this.player_inv.inventoryOff == isTrue && (this.player_inv.notas == false) && (this.pausa.enabled == false))) {
+            if ((this.player_inv.inventoryOff == true && (this.player_inv.notas == false) && (this.pausa.enabled == false))) {
                 this.ownScript.enabled = true;
                 this.sonido.audio1.mute = false;
             }

@@ -71,7 +71,6 @@ public class Player_Inventory : UnityEngine.MonoBehaviour
 	}
 	public virtual void OnGUI()
 	{
-		bool grr = true;
 		UnityEngine.GUI.skin = gskin;
 		UnityEngine.GUI.depth = 5;
 		if (inventoryOff == false)
@@ -96,7 +95,7 @@ public class Player_Inventory : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Box((UnityEngine.Rect)s1[13], string.Empty);
 			UnityEngine.Screen.lockCursor = false;
 		}
-		else if (notas == grr)
+		else if (notas == true)
 		{
 			UnityEngine.Time.timeScale = 0;
 			((MouseLook)((MouseLook)ownScript).GetComponent("MouseLook")).enabled = false;

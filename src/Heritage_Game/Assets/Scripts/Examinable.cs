@@ -30,14 +30,13 @@ public class Examinable : MonoBehaviour {
 	
 	public virtual void  OnGUI () {
 		
-		var a = true;
 	
 			
 	GUI.skin = gskin;
 	
 	GUI.depth = 6;
 
-	if (examine == a)
+	if (examine == true)
 	{
 			
 	
@@ -69,7 +68,7 @@ public class Examinable : MonoBehaviour {
 		
 
 		
-		if (activate == a)
+		if (activate == true)
    		activate_n = 2;
 		
 		
@@ -86,7 +85,7 @@ public class Examinable : MonoBehaviour {
 	
 	if(Input.GetKey("e"))
     {
-		if (activate == a)
+		if (activate == true)
    		activate_n = 1;
 		
 		

@@ -8,9 +8,8 @@ public class Terrain_ReSize : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float num = 25.8f;
 		Vector3 size = terreno.terrainData.size;
-		size.x = num;
+		size.x = 25.8f;
 		terreno.terrainData.size = size;
 	}
 

@@ -41,15 +41,10 @@ public class Puzzle_Check : MonoBehaviour
 			Puzzle_Solution();
 			_alpha = 1f;
 		}
-		int num;
-		float alpha = _alpha;
 		Color color = GUI.color;
-		float num2;
-		color.a = num2 = alpha;
-		Color color2;
-		GUI.color = color2 = color;
-		num = correcto;
-		switch (num)
+		color.a = _alpha;
+		GUI.color = color;
+		switch (correcto)
 		{
 			case 1:
 			{
@@ -71,7 +66,6 @@ public class Puzzle_Check : MonoBehaviour
 
 	public virtual void Puzzle_Solution()
 	{
-		string Puzzle_name = this.Puzzle_name;
 		if (Puzzle_name == "Lock1")
 		{
 			if (((Puzzle_move)obj_involved[0].gameObject.GetComponent(typeof(Puzzle_move))).pos_N == 0 && ((Puzzle_move)obj_involved[1].gameObject.GetComponent(typeof(Puzzle_move))).pos_N == 1 && ((Puzzle_move)obj_involved[2].gameObject.GetComponent(typeof(Puzzle_move))).pos_N == 3 && ((Puzzle_move)obj_involved[3].gameObject.GetComponent(typeof(Puzzle_move))).pos_N == 5 && ((Puzzle_move)obj_involved[4].gameObject.GetComponent(typeof(Puzzle_move))).pos_N == 6)
