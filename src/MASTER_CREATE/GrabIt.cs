@@ -88,8 +88,4 @@ public class GrabIt : MonoBehaviour
 			transform.collider.isTrigger = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -63,8 +63,4 @@ public class Intro_script : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -283,8 +283,4 @@ public partial class Objects_1 : MonoBehaviour
 			texto = "Hm... that doesn't work";
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -27,8 +27,4 @@ public class Projector_on_off : MonoBehaviour
 			spotlight.enabled = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

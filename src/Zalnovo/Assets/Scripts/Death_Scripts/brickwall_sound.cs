@@ -19,8 +19,4 @@ public class brickwall_sound : MonoBehaviour
 			counter = 2;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

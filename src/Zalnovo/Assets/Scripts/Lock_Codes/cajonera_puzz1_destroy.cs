@@ -18,8 +18,4 @@ public class cajonera_puzz1_destroy : MonoBehaviour
 		bolas[1].transform.localPosition = new Vector3(0f, -4.418167f, 0f);
 		bolas[2].transform.localPosition = new Vector3(0f, -4.418167f, 0f);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -17,8 +17,4 @@ public class IsItRaining : MonoBehaviour
 	public AudioSource audio1;
 
 	public AudioSource audio2;
-
-	public virtual void Main()
-	{
-	}
 }

@@ -12,8 +12,4 @@ public class Terrain_ReSize : MonoBehaviour
 		size.x = 25.8f;
 		terreno.terrainData.size = size;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -15,8 +15,4 @@ public class flashlight : MonoBehaviour
 	{
 		fl_light.enabled = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

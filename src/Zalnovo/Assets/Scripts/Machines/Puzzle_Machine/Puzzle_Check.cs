@@ -139,8 +139,4 @@ public class Puzzle_Check : MonoBehaviour
 		_alpha = Mathf.Lerp(_alpha, 0f, Time.deltaTime / 2);
 		yield return new WaitForSeconds(Time.deltaTime / 2);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -273,8 +273,4 @@ public class Puzzle_move : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -27,8 +27,4 @@ public class Swapcamera : MonoBehaviour
 			enabled = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

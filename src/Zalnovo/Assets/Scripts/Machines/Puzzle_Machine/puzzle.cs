@@ -30,8 +30,4 @@ public class puzzle : MonoBehaviour
 		Cam2.enabled = true;
 		Screen.lockCursor = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
