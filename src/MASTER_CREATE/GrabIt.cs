@@ -64,7 +64,7 @@ public class GrabIt : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(MASTER), "equipedWeapon"), false) && Input.GetMouseButtonDown(0) && loagarro != 2 && !((double)Vector3.Distance(p1.transform.position, transform.position) > 5.0))
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(MASTER), "equipedWeapon"), false) && Input.GetMouseButtonDown(0) && loagarro != 2 && !(Vector3.Distance(p1.transform.position, transform.position) > 5f))
 		{
 			loagarro = 1;
 			RuntimeServices.SetProperty(typeof(MASTER), "equipedWeapon", true);

@@ -27,7 +27,7 @@ public class Intro_script : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.color = new Color(1f, 1f, 1f, _alpha);
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 303), (float)(Screen.height / 2 - 116), 607f, 232f), logos[parts]);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - 303, Screen.height / 2 - 116, 607f, 232f), logos[parts]);
 	}
 
 	public virtual void fadeInfadeOut()

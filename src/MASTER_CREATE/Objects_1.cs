@@ -93,7 +93,7 @@ public partial class Objects_1 : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		if (canbeTaken == true && !((double)Vector3.Distance(invScript.transform.position, transform.position) > 4.0))
+		if (canbeTaken == true && !(Vector3.Distance(invScript.transform.position, transform.position) > 4f))
 		{
 			checkSlots = true;
 		}
@@ -105,14 +105,14 @@ public partial class Objects_1 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		object obj = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[slotN];
+		object slotRect = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[slotN];
 		GUI.skin = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).gskin;
 		GUI.depth = 4;
 		if (!(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).inventoryOff) && grabbed == true)
 		{
-			if (RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith)
+			if (RuntimeServices.ToBool(RuntimeServices.Invoke(slotRect, "Contains", new object[1] { new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) })) && !drag && !MASTER.usewith)
 			{
-				GUI.TextArea(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 + 76), 600f, 100f), obText);
+				GUI.TextArea(new Rect(Screen.width / 2 - 300, Screen.height / 2 + 76, 600f, 100f), obText);
 				if (Input.GetMouseButtonDown(0) && !dropmenu && !MASTER.LoUsaCon)
 				{
 					((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[slotN] = false;
@@ -131,15 +131,15 @@ public partial class Objects_1 : MonoBehaviour
 				}
 				else
 				{
-					obj = new Rect((float)((double)Input.mousePosition.x - 44.0), (float)((double)Screen.height - (double)Input.mousePosition.y - 50.0), 88f, 108f);
+					slotRect = new Rect((float)((double)Input.mousePosition.x - 44.0), (float)((double)Screen.height - (double)Input.mousePosition.y - 50.0), 88f, 108f);
 				}
 			}
-			GUI.DrawTexture((Rect)obj, graph);
+			GUI.DrawTexture((Rect)slotRect, graph);
 			if (dropmenu == true)
 			{
-				GUILayout.Window(0, (Rect)obj, (GUI.WindowFunction)DoMyWindow, string.Empty, "Hud_text", new GUILayoutOption[0]);
+				GUILayout.Window(0, (Rect)slotRect, DoMyWindow, string.Empty, "Hud_text", new GUILayoutOption[0]);
 			}
-			if (MASTER.usewith == true && RuntimeServices.ToBool(RuntimeServices.Invoke(obj, "Contains", new object[1] { new Vector2(Input.mousePosition.x, (float)Screen.height - Input.mousePosition.y) })) && Input.GetMouseButtonDown(0))
+			if (MASTER.usewith == true && RuntimeServices.ToBool(RuntimeServices.Invoke(slotRect, "Contains", new object[1] { new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) })) && Input.GetMouseButtonDown(0))
 			{
 				MASTER.inv_obj_2 = obName;
 				MASTER.LoUsaCon = true;
@@ -153,20 +153,20 @@ public partial class Objects_1 : MonoBehaviour
 			}
 			else if (combine_text == true)
 			{
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 + 76), 600f, 100f), texto, "Hud_text"))
+				if (GUI.Button(new Rect(Screen.width / 2 - 300, Screen.height / 2 + 76, 600f, 100f), texto, "Hud_text"))
 				{
 					texto = string.Empty;
 					combine_text = false;
 				}
-				GUI.Box(new Rect((float)(Screen.width / 2 - 125), (float)(Screen.height / 2 + 176), 250f, 30f), "Click to close.", "press_e");
+				GUI.Box(new Rect(Screen.width / 2 - 125, Screen.height / 2 + 176, 250f, 30f), "Click to close.", "press_e");
 			}
 			if (canUsetext == true)
 			{
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 + 76), 600f, 100f), canUsetext_string, "Hud_text"))
+				if (GUI.Button(new Rect(Screen.width / 2 - 300, Screen.height / 2 + 76, 600f, 100f), canUsetext_string, "Hud_text"))
 				{
 					canUsetext = false;
 				}
-				GUI.Box(new Rect((float)(Screen.width / 2 - 125), (float)(Screen.height / 2 + 176), 250f, 30f), "Click to close.", "press_e");
+				GUI.Box(new Rect(Screen.width / 2 - 125, Screen.height / 2 + 176, 250f, 30f), "Click to close.", "press_e");
 			}
 		}
 		else
@@ -178,13 +178,13 @@ public partial class Objects_1 : MonoBehaviour
 		}
 		if (toofar == true)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height - 140), 400f, 100f), "Can't reach it.", "HUD_text");
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height - 140, 400f, 100f), "Can't reach it.", "HUD_text");
 			if (Input.GetKey("e"))
 			{
 				toofar = false;
 			}
-			GUI.Box(new Rect((float)(Screen.width / 2 - 200), (float)(Screen.height - 40), 200f, 30f), "press 'E' to continue", "press_e");
-			if (!((double)Vector3.Distance(invScript.transform.position, transform.position) <= 6.0))
+			GUI.Box(new Rect(Screen.width / 2 - 200, Screen.height - 40, 200f, 30f), "press 'E' to continue", "press_e");
+			if (!(Vector3.Distance(invScript.transform.position, transform.position) <= 6f))
 			{
 				toofar = false;
 			}
@@ -203,20 +203,16 @@ public partial class Objects_1 : MonoBehaviour
 
 	public virtual void DragDown()
 	{
-		object obj = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[slotN];
 		for (int x = 0; x < 14; x++)
 		{
-			object obj2;
 			if (RuntimeServices.ToBool(RuntimeServices.Invoke(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[x], "Contains", new object[1] { new Vector2((float)((double)Input.mousePosition.x - 44.0), (float)((double)Screen.height - (double)Input.mousePosition.y - 50.0)) })) && RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[x], false))
 			{
 				slotN = x;
-				obj2 = ((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[x];
 				((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[x] = true;
 				drag = false;
 			}
 			else if (RuntimeServices.ToBool(RuntimeServices.Invoke(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1[x], "Contains", new object[1] { new Vector2((float)((double)Input.mousePosition.x - 44.0), (float)((double)Screen.height - (double)Input.mousePosition.y - 50.0)) })) && RuntimeServices.EqualityOperator(((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[x], true))
 			{
-				obj2 = obj;
 				((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[slotN] = true;
 				drag = false;
 			}
@@ -225,8 +221,8 @@ public partial class Objects_1 : MonoBehaviour
 
 	public virtual void Comparar(object ob1, object ob2)
 	{
-		object obj = RuntimeServices.InvokeBinaryOperator("op_Addition", ob1, ob2);
-		if (RuntimeServices.EqualityOperator(obj, "Small Bronze KeyJewelry Box"))
+		object combined = RuntimeServices.InvokeBinaryOperator("op_Addition", ob1, ob2);
+		if (RuntimeServices.EqualityOperator(combined, "Small Bronze KeyJewelry Box"))
 		{
 			texto = "You opened the " + ob2.ToString() + " with the " + ob1.ToString() + "\nYou found a note inside.";
 			MASTER.notes.Push("Jewelry Box note");
@@ -252,7 +248,7 @@ public partial class Objects_1 : MonoBehaviour
 			MASTER.inv_obj_1 = string.Empty;
 			MASTER.inv_obj_2 = string.Empty;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, "BatteriesFlashlight"))
+		else if (RuntimeServices.EqualityOperator(combined, "BatteriesFlashlight"))
 		{
 			((Objects_1)flashlight.GetComponent(typeof(Objects_1))).flashight_batteries = true;
 			texto = "You put the " + ob1.ToString() + " in the " + ob2.ToString() + "\nThe flashlight is now functional..";

@@ -71,12 +71,12 @@ public class Player_Control : UnityEngine.MonoBehaviour
         this.Anim_GrabDone.blendMode = UnityEngine.AnimationBlendMode.Additive;
         this.Anim_GrabDone.wrapMode = UnityEngine.WrapMode.ClampForever;
         this.Anim_GrabDone.weight = 1f;
-        this.position = new UnityEngine.Rect((float)((UnityEngine.Screen.width - this.crosshairTexture[0].width) / 2), (float)((UnityEngine.Screen.height - this.crosshairTexture[0].height) / 2), this.crosshairTexture[0].width, this.crosshairTexture[0].height);
+        this.position = new UnityEngine.Rect(((UnityEngine.Screen.width - this.crosshairTexture[0].width) / 2), ((UnityEngine.Screen.height - this.crosshairTexture[0].height) / 2), this.crosshairTexture[0].width, this.crosshairTexture[0].height);
         UnityEngine.Screen.lockCursor = true;
     }
     
     public virtual void Update() {
-        this.position = new UnityEngine.Rect((float)((UnityEngine.Screen.width - this.crosshairTexture[0].width) / 2), (float)((UnityEngine.Screen.height - this.crosshairTexture[0].height) / 2), this.crosshairTexture[0].width, this.crosshairTexture[0].height);
+        this.position = new UnityEngine.Rect(((UnityEngine.Screen.width - this.crosshairTexture[0].width) / 2), ((UnityEngine.Screen.height - this.crosshairTexture[0].height) / 2), this.crosshairTexture[0].width, this.crosshairTexture[0].height);
         UnityEngine.Ray ray = this.camera.ViewportPointToRay(new UnityEngine.Vector3(0.5f, 0.5f, 0.5f));
         UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
         if (((UnityEngine.Physics.Raycast(ray, out hit, 4f) && (hit.collider.gameObject.tag == "Moveable")) && (((Player_Inventory)this.GetComponent(typeof(Player_Inventory))).inventoryOff == true)) && UnityEngine.Input.GetMouseButtonDown(0)) {
