@@ -139,6 +139,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Clamp01(float f) => f < 0 ? 0 : f > 1 ? 1 : f;

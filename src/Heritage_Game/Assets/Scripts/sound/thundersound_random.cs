@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class thundersound_random : MonoBehaviour {
 	
-	AudioClip elscript;
+	AudioClip elTrueno;
 	float alAzar;
 	
 	int makeSound;
@@ -11,8 +11,8 @@ public class thundersound_random : MonoBehaviour {
 	
 	public virtual void  Start () {
 		
-		elscript = ((TodoSonido)GetComponent(typeof(TodoSonido))).sonidos[0];
-		audio.clip = elscript;
+		elTrueno = ((TodoSonido)GetComponent(typeof(TodoSonido))).sonidos[0];
+		audio.clip = elTrueno;
 		
 	}
 	

@@ -163,8 +163,8 @@ public class Puzzle_move : MonoBehaviour
 				num = "9";
 			}
 			order(4);
-			GameObject gameObject = GameObject.Find("Cube_002/laptop_number");
-			((TextMesh)gameObject.transform.GetComponent(typeof(TextMesh))).text = ((TextMesh)gameObject.transform.GetComponent(typeof(TextMesh))).text + num;
+			GameObject laptopNumber = GameObject.Find("Cube_002/laptop_number");
+			((TextMesh)laptopNumber.transform.GetComponent(typeof(TextMesh))).text = ((TextMesh)laptopNumber.transform.GetComponent(typeof(TextMesh))).text + num;
 		}
 		else
 		{
@@ -228,16 +228,16 @@ public class Puzzle_move : MonoBehaviour
 		moveBone.rotation = newPos;
 		mover1.moveBone.rotation = newPos1;
 		mover2.moveBone.rotation = newPos2;
-		if (!(Mathf.Abs(moveBone.rotation.y * 57.29578f) < 28f) && !(Mathf.Abs(moveBone.rotation.y * 57.29578f) >= 29f))
+		if (!(Mathf.Abs(moveBone.rotation.y * Mathf.Rad2Deg) < 28f) && !(Mathf.Abs(moveBone.rotation.y * Mathf.Rad2Deg) >= 29f))
 		{
 			pos_N = 1;
 		}
-		float angle1 = Mathf.Abs(mover1.moveBone.rotation.y * 57.29578f);
+		float angle1 = Mathf.Abs(mover1.moveBone.rotation.y * Mathf.Rad2Deg);
 		if (angle1 >= 28f && angle1 < 29f)
 		{
 			mover1.pos_N = 1;
 		}
-		float angle2 = Mathf.Abs(mover2.moveBone.rotation.y * 57.29578f);
+		float angle2 = Mathf.Abs(mover2.moveBone.rotation.y * Mathf.Rad2Deg);
 		if (angle2 >= 28f && angle2 < 29f)
 		{
 			mover2.pos_N = 1;
