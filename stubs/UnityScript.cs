@@ -97,9 +97,6 @@ namespace UnityScript.Lang
 		public static object Invoke(object target, string name, object[] args, Type scriptBaseType) => RuntimeServices.Invoke(target, name, args);
 
 		public static IEnumerator GetEnumerator(object obj) => ((IEnumerable)obj).GetEnumerator();
-
-		// UnityScript writes a changed value type back to its enumerator; the children here are classes.
-		public static void Update(IEnumerator e, object newValue) { }
 	}
 
 	// UnityScript's growable Array: setting past the end grows it.

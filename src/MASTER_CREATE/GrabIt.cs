@@ -8,7 +8,7 @@ using Boo.Lang;
 [System.Serializable]
 public class GrabIt : MonoBehaviour
 {
-	public string GrabItName;
+	public string GrabItName = string.Empty;
 
 	public GameObject P1_Right_Hand;
 
@@ -19,11 +19,6 @@ public class GrabIt : MonoBehaviour
 	public GameObject original_padre;
 
 	private int loagarro;
-
-	public GrabIt()
-	{
-		GrabItName = string.Empty;
-	}
 
 	public virtual void Update()
 	{

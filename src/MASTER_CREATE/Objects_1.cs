@@ -9,7 +9,7 @@ using Boo.Lang;
 [System.Serializable]
 public partial class Objects_1 : MonoBehaviour
 {
-	public string obName;
+	public string obName = string.Empty;
 
 	public Texture2D graph;
 
@@ -25,7 +25,7 @@ public partial class Objects_1 : MonoBehaviour
 
 	public bool canbeTaken;
 
-	public string obText;
+	public string obText = string.Empty;
 
 	public bool checkSlots;
 
@@ -35,9 +35,9 @@ public partial class Objects_1 : MonoBehaviour
 
 	public GameObject obj_affected;
 
-	private string canUsetext_string;
+	private string canUsetext_string = string.Empty;
 
-	private string texto;
+	private string texto = string.Empty;
 
 	private bool combine_text;
 
@@ -58,14 +58,6 @@ public partial class Objects_1 : MonoBehaviour
 	private bool flashlight_OnOff;
 
 	public Objects_1 flashlight;
-
-	public Objects_1()
-	{
-		obName = string.Empty;
-		obText = string.Empty;
-		canUsetext_string = string.Empty;
-		texto = string.Empty;
-	}
 
 	public virtual void Update()
 	{
@@ -231,18 +223,12 @@ public partial class Objects_1 : MonoBehaviour
 			while (enumerator.MoveNext())
 			{
 				object current = enumerator.Current;
-				Transform transform;
-				transform = ((Transform)((current is Transform) ? current : RuntimeServices.Coerce(current, typeof(Transform))));
+				Transform transform = ((Transform)((current is Transform) ? current : RuntimeServices.Coerce(current, typeof(Transform))));
 				((Objects_1)transform.GetComponent(typeof(Objects_1))).canbeTaken = false;
-				UnityRuntimeServices.Update(enumerator, transform);
 				((Objects_1)transform.GetComponent(typeof(Objects_1))).grabbed = false;
-				UnityRuntimeServices.Update(enumerator, transform);
 				((Objects_1)transform.GetComponent(typeof(Objects_1))).dropmenu = false;
-				UnityRuntimeServices.Update(enumerator, transform);
 				((Objects_1)transform.GetComponent(typeof(Objects_1))).renderer.enabled = true;
-				UnityRuntimeServices.Update(enumerator, transform);
 				((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[((Objects_1)transform.GetComponent(typeof(Objects_1))).slotN] = false;
-				UnityRuntimeServices.Update(enumerator, transform);
 			}
 			obj_affected.transform.position = new Vector3(0f, -4.418167f, 0f);
 			MASTER.inv_obj_1 = string.Empty;
@@ -257,18 +243,12 @@ public partial class Objects_1 : MonoBehaviour
 			while (enumerator2.MoveNext())
 			{
 				object current2 = enumerator2.Current;
-				Transform transform2;
-				transform2 = ((Transform)((current2 is Transform) ? current2 : RuntimeServices.Coerce(current2, typeof(Transform))));
+				Transform transform2 = ((Transform)((current2 is Transform) ? current2 : RuntimeServices.Coerce(current2, typeof(Transform))));
 				((Objects_1)transform2.GetComponent(typeof(Objects_1))).canbeTaken = false;
-				UnityRuntimeServices.Update(enumerator2, transform2);
 				((Objects_1)transform2.GetComponent(typeof(Objects_1))).grabbed = false;
-				UnityRuntimeServices.Update(enumerator2, transform2);
 				((Objects_1)transform2.GetComponent(typeof(Objects_1))).dropmenu = false;
-				UnityRuntimeServices.Update(enumerator2, transform2);
 				((Objects_1)transform2.GetComponent(typeof(Objects_1))).renderer.enabled = true;
-				UnityRuntimeServices.Update(enumerator2, transform2);
 				((Player_Inventory)invScript.GetComponent(typeof(Player_Inventory))).s1_ocupado[((Objects_1)transform2.GetComponent(typeof(Objects_1))).slotN] = false;
-				UnityRuntimeServices.Update(enumerator2, transform2);
 			}
 			obj_affected.transform.position = new Vector3(-1f, -4.418167f, 0f);
 			MASTER.inv_obj_1 = string.Empty;

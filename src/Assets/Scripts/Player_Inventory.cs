@@ -76,7 +76,7 @@ public class Player_Inventory : UnityEngine.MonoBehaviour
 		if (inventoryOff == false)
 		{
 			UnityEngine.Time.timeScale = 0;
-			((MouseLook)((MouseLook)ownScript).GetComponent("MouseLook")).enabled = false;
+			((MouseLook)ownScript.GetComponent("MouseLook")).enabled = false;
 			positionSlots(UnityEngine.Screen.width / 2 - 320, UnityEngine.Screen.height / 2 - 200);
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 350, UnityEngine.Screen.height / 2 - 205, windowSize.x, windowSize.y), backDrop);
 			UnityEngine.GUI.Box((UnityEngine.Rect)s1[0], string.Empty);
@@ -98,7 +98,7 @@ public class Player_Inventory : UnityEngine.MonoBehaviour
 		else if (notas == true)
 		{
 			UnityEngine.Time.timeScale = 0;
-			((MouseLook)((MouseLook)ownScript).GetComponent("MouseLook")).enabled = false;
+			((MouseLook)ownScript.GetComponent("MouseLook")).enabled = false;
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 125, UnityEngine.Screen.height / 2 - 150, 250, 300), backNotas);
 		for(int i=0; i<MASTER.notes.length; i++)
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 115, UnityEngine.Screen.height / 2 - 100 + (25 * i), 230, 25), ((string)MASTER.notes[i]), "press_e"))
@@ -136,7 +136,7 @@ public class Player_Inventory : UnityEngine.MonoBehaviour
 		{
 			UnityEngine.Time.timeScale = 1;
 			UnityEngine.Screen.lockCursor = true;
-			((MouseLook)((MouseLook)ownScript).GetComponent("MouseLook")).enabled = true;
+			((MouseLook)ownScript.GetComponent("MouseLook")).enabled = true;
 		}
 	}
 	public virtual void positionSlots(object corX, object corY)

@@ -18,12 +18,7 @@ public class Puzzle_Check : MonoBehaviour
 
 	public int correcto;
 
-	private float _alpha;
-
-	public Puzzle_Check()
-	{
-		_alpha = 1f;
-	}
+	private float _alpha = 1f;
 
 	public virtual void Update()
 	{

@@ -20,18 +20,13 @@ public class Puzzle_move : MonoBehaviour
 
 	public int ob_orden_esto;
 
-	private int velocidad;
+	private int velocidad = 4;
 
 	private bool rotation;
 
 	private bool mover;
 
 	private string strLength;
-
-	public Puzzle_move()
-	{
-		velocidad = 4;
-	}
 
 	public virtual void OnMouseDown()
 	{
