@@ -12,11 +12,11 @@ namespace Boo.Lang.Runtime
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
 
-		// A member by name, on an object or, where the target is a Type, on that type's statics.
+		// A member by name, on an object.
 		static MemberInfo Member(object target, string name, out object self)
 		{
-			Type t = target as Type ?? target.GetType();
-			self = target is Type ? null : target;
+			Type t = target.GetType();
+			self = target;
 			return (MemberInfo)t.GetField(name, Any) ?? t.GetProperty(name, Any) ?? throw new MissingMemberException(t.Name, name);
 		}
 

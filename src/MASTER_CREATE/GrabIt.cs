@@ -41,14 +41,14 @@ public class GrabIt : MonoBehaviour
 				transform.collider.isTrigger = false;
 				rigidbody.isKinematic = false;
 				transform.parent = original_padre.transform;
-				RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "equiped", false);
+				((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).equiped = false;
 				transform.position = new Vector3(p1_camera.transform.position.x, p1_camera.transform.position.y, p1_camera.transform.position.z);
-				RuntimeServices.SetProperty(typeof(MASTER), "equipedWeapon", false);
+				MASTER.equipedWeapon = false;
 				loagarro = 0;
 			}
 			if (Input.GetMouseButtonDown(0))
 			{
-				RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega", true);
+				((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).pega = true;
 			}
 		}
 		if (!transform.collider.isTrigger && !(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).PlayerAnim.animation["Hammer_Hit"].time < 0.8f))
@@ -59,10 +59,10 @@ public class GrabIt : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(typeof(MASTER), "equipedWeapon"), false) && Input.GetMouseButtonDown(0) && loagarro != 2 && !(Vector3.Distance(p1.transform.position, transform.position) > 5f))
+		if (MASTER.equipedWeapon == false && Input.GetMouseButtonDown(0) && loagarro != 2 && !(Vector3.Distance(p1.transform.position, transform.position) > 5f))
 		{
 			loagarro = 1;
-			RuntimeServices.SetProperty(typeof(MASTER), "equipedWeapon", true);
+			MASTER.equipedWeapon = true;
 		}
 	}
 
@@ -70,12 +70,12 @@ public class GrabIt : MonoBehaviour
 	{
 		if (other.gameObject.tag != "Player")
 		{
-			if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega"), true))
+			if (((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).pega == true)
 			{
 				audio.Play();
 			}
 			p1.transform.animation["Hammer_Hit"].speed = -1f;
-			RuntimeServices.SetProperty(((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))), "pega", false);
+			((Player_Control)p1_camera.transform.GetComponent(typeof(Player_Control))).pega = false;
 		}
 		if (other.gameObject.name == "Cube")
 		{
