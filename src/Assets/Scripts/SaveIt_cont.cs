@@ -67,8 +67,7 @@ public partial class SaveIt_cont : UnityEngine.MonoBehaviour
 
 		//OBJETOS CON NUMERO:
 		sw = new StreamWriter(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "001" + ".txt");
-		UnityEngine.GameObject[] objetos = null;
-		objetos = UnityEngine.GameObject.FindGameObjectsWithTag("Object");
+		UnityEngine.GameObject[] objetos = UnityEngine.GameObject.FindGameObjectsWithTag("Object");
 		foreach (UnityEngine.GameObject ob in objetos)
 		{
 			sw.WriteLine(ob.transform.position.x);
@@ -90,8 +89,7 @@ public partial class SaveIt_cont : UnityEngine.MonoBehaviour
 
 		//EXAMINABLES
 		sw = new StreamWriter(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "002" + ".txt");
-		UnityEngine.GameObject[] examinables = null;
-		examinables = UnityEngine.GameObject.FindGameObjectsWithTag("Examinables");
+		UnityEngine.GameObject[] examinables = UnityEngine.GameObject.FindGameObjectsWithTag("Examinables");
 		for (int i1 = 0; i1 < examinables.Length; i1++)
 			if (((Examinable)examinables[i1].GetComponent(typeof(Examinable))) != null && ((Examinable)examinables[i1].GetComponent(typeof(Examinable))).exText.Length > 1)
 			{
@@ -102,8 +100,7 @@ public partial class SaveIt_cont : UnityEngine.MonoBehaviour
 
 		//PUERTAS
 		sw = new StreamWriter(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "003" + ".txt");
-		UnityEngine.GameObject[] puertas = null;
-		puertas = UnityEngine.GameObject.FindGameObjectsWithTag("Moveable");
+		UnityEngine.GameObject[] puertas = UnityEngine.GameObject.FindGameObjectsWithTag("Moveable");
 		foreach (UnityEngine.GameObject ob in puertas)
 		{
 			sw.WriteLine(((Doors)ob.GetComponent(typeof(Doors))).open);

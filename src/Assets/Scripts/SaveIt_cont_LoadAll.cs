@@ -16,8 +16,7 @@ public partial class SaveIt_cont
 		{
 			//OBJETOS CON NUMERO:
 			sr = new StreamReader(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "001" + ".txt");
-			UnityEngine.GameObject[] objetos = null;
-			objetos = UnityEngine.GameObject.FindGameObjectsWithTag("Object");
+			UnityEngine.GameObject[] objetos = UnityEngine.GameObject.FindGameObjectsWithTag("Object");
 			foreach (UnityEngine.GameObject ob in objetos)
 			{
 				ob.transform.position = new UnityEngine.Vector3(float.Parse(sr.ReadLine()), float.Parse(sr.ReadLine()), float.Parse(sr.ReadLine()));
@@ -38,8 +37,7 @@ public partial class SaveIt_cont
 
 			//EXAMINABLES
 			sr = new StreamReader(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "002" + ".txt");
-			UnityEngine.GameObject[] examinables = null;
-			examinables = UnityEngine.GameObject.FindGameObjectsWithTag("Examinables");
+			UnityEngine.GameObject[] examinables = UnityEngine.GameObject.FindGameObjectsWithTag("Examinables");
 			for (int i1 = 0; i1 < examinables.Length; i1++)
 				if (((Examinable)examinables[i1].GetComponent(typeof(Examinable))) != null && ((Examinable)examinables[i1].GetComponent(typeof(Examinable))).exText.Length > 1)
 				{
@@ -50,8 +48,7 @@ public partial class SaveIt_cont
 
 			//PUERTAS
 			sr = new StreamReader(UnityEngine.Application.dataPath + "/Heritage_Saves/" + SaveLoadSlots + "/" + "003" + ".txt");
-			UnityEngine.GameObject[] puertas = null;
-			puertas = UnityEngine.GameObject.FindGameObjectsWithTag("Moveable");
+			UnityEngine.GameObject[] puertas = UnityEngine.GameObject.FindGameObjectsWithTag("Moveable");
 			foreach (UnityEngine.GameObject ob in puertas)
 			{
 				((Doors)ob.GetComponent(typeof(Doors))).open = bool.Parse(sr.ReadLine());
