@@ -1,4 +1,4 @@
-// Issue 5: the item window (Use, Drop, Exit) that a right-click opens in the inventory, and combining items.
+// The item window (Use, Drop, Exit) that a right-click opens in the inventory, and combining items.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Issue 3: level01's jobs, played through the console, and the rules they rest on.
+// The jobs of level01, played through the console, and the rules they rest on.
 // Stations lie every 40 frames of w along +z; "turn 90 0" faces the thing on the right, "turn -90 0" the left.
 using System.Linq;
 using UnityEngine;

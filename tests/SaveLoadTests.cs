@@ -1,4 +1,4 @@
-// Issue 4: Save Game in the pause menu, and Load Game in the main menu and the pause menu (SaveIt_cont).
+// Save Game in the pause menu, and Load Game in the main menu and the pause menu (SaveIt_cont).
 using System.IO;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 2: the intro, the main menu, options, walking in level01, the pause menu and the credits.
+// The intro, the main menu, options, walking in level01, the pause menu and the credits.
 using UnityEngine;
 using Xunit;
 
