@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using System.Reflection;
 using UnityEngine;
 using Boo.Lang;
